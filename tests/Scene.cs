@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using UnityEngine;
+
+// The agent's statics (_instanceFound, the events, the bridges) outlive a test: the tests run one
+// at a time, on the one agent that the scene holds.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The scene the engine would load: an agent under a parent and a SmartAdAgent object, awoken once.
+/// </summary>
+static class Scene
+{
+    public static readonly GameObject Root = new GameObject("Root");
+    public static readonly GameObject AgentObject = new GameObject("Ads");
+    public static readonly MmediaAdAgent Agent = AgentObject.AddComponent<MmediaAdAgent>();
+    public static readonly List<string> Events = new List<string>();
+    public static readonly List<string> Messages = new List<string>();
+
+    static Scene()
+    {
+        new GameObject("SmartAdAgent").AddComponent<SmartAdReceiver>();
+        AgentObject.transform.parent = Root.transform;
+        MmediaAdAgent.OnReceiveAd += () => Events.Add("OnReceiveAd");
+        MmediaAdAgent.OnFailedToReceiveAdInterstitial += err => Events.Add("OnFailedToReceiveAdInterstitial " + err);
+        MmediaAdAgent.OnPresentScreen += () => Events.Add("OnPresentScreen");
+        MmediaAdAgent.OnLeaveApplication += () => Events.Add("OnLeaveApplication");
+        MmediaAdAgent.OnDismissScreen += () => Events.Add("OnDismissScreen");
+        MmediaAdAgent.OnLeaveApplicationInterstitial += () => Events.Add("OnLeaveApplicationInterstitial");
+        MmediaAdAgent.OnDismissScreenInterstitial += () => Events.Add("OnDismissScreenInterstitial");
+        MmediaAdAgent.OnReceiveAdPrestitial += () => Events.Add("OnReceiveAdPrestitial");
+        MmediaAdAgent.OnAdHidden += () => Events.Add("OnAdHidden");
+        Application.platform = RuntimePlatform.LinuxEditor;
+        AgentObject.SendMessage("Awake");
+    }
+
+    /// <summary>Sends a message to the agent, as game code and the native plugins do.</summary>
+    public static void Send(string method, object value = null)
+    {
+        AgentObject.SendMessage(method, value);
+    }
+
+    public static void Clear()
+    {
+        Events.Clear();
+        Messages.Clear();
+    }
+
+    /// <summary>What the native iOS stand-in received since the last take, a line a call.</summary>
+    [DllImport("__Internal")]
+    public static extern string _MmediaStubTake();
+}
+
+class SmartAdReceiver : MonoBehaviour
+{
+    void OnSAReceiveAd(string[] p) => Scene.Messages.Add("OnSAReceiveAd " + string.Join(",", p));
+    void OnSAFailedToReceiveAdInterstitial(string[] p) => Scene.Messages.Add("OnSAFailedToReceiveAdInterstitial " + string.Join(",", p));
+    void OnSAPresentScreen(string[] p) => Scene.Messages.Add("OnSAPresentScreen " + string.Join(",", p));
+    void OnSAAdHidden(string[] p) => Scene.Messages.Add("OnSAAdHidden " + string.Join(",", p));
+}
