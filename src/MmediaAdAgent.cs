@@ -202,7 +202,8 @@ public class MmediaAdAgent: MonoBehaviour
 
 
     /// <summary>
-    /// These fields are read by MmediaAdAndroid when a native helper is set, not by this class.
+    /// These fields are read by MmediaAdAndroid when a native helper is set, and the iOS ids by
+    /// MmediaAdIOS when it is first made, not by this class.
     /// </summary>
     public bool showDeviceIdInLog = true;
     public readonly bool disableBannerAutoRefresh = false;
@@ -280,6 +281,7 @@ public class MmediaAdAgent: MonoBehaviour
 		// Renames the object to the type name. MmediaAdAndroid finds the agent through
 		// GameObject.Find("MmediaAdAgent"), so this name and the class name must stay in step.
 		RetainGameObject (ref _instanceFound, gameObject, GetType().ToString());
+		MmediaAdAndroid.Instance().SetNativeHelper(new MmediaAdNativeHelper());
 
 		// Looked up once. If the mediation object is absent at this point, nothing is forwarded to
 		// it later, and every forward below is skipped.

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine, which this machine lacks: only the members that the plug-in, the
 // example and the tests call. It keeps the scene's objects in a list, so that Find and Destroy
-// work, and delivers SendMessage by reflection as the engine does.
+// work, and delivers SendMessage by reflection as the engine does. Its bridge to Java reaches the
+// class of the Java name among the loaded assemblies instead.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -120,5 +121,45 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
+    }
+
+    public class AndroidJavaClass
+    {
+        private readonly Type _class;
+
+        public AndroidJavaClass(string className)
+        {
+            _class = AppDomain.CurrentDomain.GetAssemblies()
+                .Select(assembly => assembly.GetType(className)).First(type => type != null);
+        }
+
+        public T GetStatic<T>(string fieldName)
+        {
+            object value = _class.GetField(fieldName, BindingFlags.Static | BindingFlags.Public).GetValue(null);
+            return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(value) : (T)value;
+        }
+    }
+
+    public class AndroidJavaObject
+    {
+        private readonly object _object;
+
+        internal AndroidJavaObject(object javaObject)
+        {
+            _object = javaObject;
+        }
+
+        public void Call(string methodName, params object[] args)
+        {
+            Call<object>(methodName, args);
+        }
+
+        /// <summary>The method is chosen by name and number of arguments.</summary>
+        public T Call<T>(string methodName, params object[] args)
+        {
+            MethodInfo method = _object.GetType().GetMethods()
+                .First(m => m.Name == methodName && m.GetParameters().Length == args.Length);
+            return (T)method.Invoke(_object, args);
+        }
     }
 }

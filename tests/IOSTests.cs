@@ -21,7 +21,7 @@ public class IOSTests
         Scene.Send("OnApplicationQuit");
 
         Assert.Equal("_MmediaSetBannerApId(banner-id)\n_MmediaSetInterstitialApId(int-id)\n" +
-            "_MmediaLoadBannerAd(2, 3, 0, 0, true)\n_MmediaHideBannerAd()\n_MmediaShowBannerAd()\n" +
+            "_MmediaLoadBannerAd(2, 3, 12, -3, true)\n_MmediaHideBannerAd()\n_MmediaShowBannerAd()\n" +
             "_MmediaRefreshBannerAd()\n_MmediaDestroyBannerAd()\n_MmediaLoadInterstitialAd(true)\n" +
             "_MmediaShowInterstitialAd()\n_MmediaOnDestroy()\n", Scene._MmediaStubTake());
     }

@@ -1,4 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using com.welsavo.u3d.plugins.mmedia;
 using System.Runtime.InteropServices;
 using UnityEngine;
 
@@ -16,6 +20,9 @@ static class Scene
     public static readonly MmediaAdAgent Agent = AgentObject.AddComponent<MmediaAdAgent>();
     public static readonly List<string> Events = new List<string>();
     public static readonly List<string> Messages = new List<string>();
+    /// <summary>What the native Android stand-in received, and what was logged, during Awake.</summary>
+    public static readonly List<string> StartUpCalls;
+    public static readonly string StartUpLog;
 
     static Scene()
     {
@@ -30,8 +37,23 @@ static class Scene
         MmediaAdAgent.OnDismissScreenInterstitial += () => Events.Add("OnDismissScreenInterstitial");
         MmediaAdAgent.OnReceiveAdPrestitial += () => Events.Add("OnReceiveAdPrestitial");
         MmediaAdAgent.OnAdHidden += () => Events.Add("OnAdHidden");
-        Application.platform = RuntimePlatform.LinuxEditor;
+        Agent.bannerApIdAndroid = " banner-id ";
+        Agent.rectangleApIdAndroid = "  ";
+        Agent.interstitialApIdAndroid = "int-id";
+        Agent.autoLoadBannerAd = true;
+        Agent.autoLoadBannerAdInScenes = new[] { 2, 0 };
+        Agent.autoLoadBannerAdType = MmediaAdAgent.BannerAdType.Tablets_IAB_MRect_300x250;
+        Agent.autoLoadBannerAdLayout = MmediaAdAgent.AdLayout.Bottom_Right;
+        Agent.bannerAdOffset = new Vector2(12.9f, -3.7f);
+
+        Application.platform = RuntimePlatform.Android;
+        TextWriter console = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
         AgentObject.SendMessage("Awake");
+        Console.SetOut(console);
+        StartUpLog = log.ToString();
+        StartUpCalls = TakeAndroid();
     }
 
     /// <summary>Sends a message to the agent, as game code and the native plugins do.</summary>
@@ -44,6 +66,14 @@ static class Scene
     {
         Events.Clear();
         Messages.Clear();
+    }
+
+    /// <summary>What the native Android stand-in received since the last take, a line a call.</summary>
+    public static List<string> TakeAndroid()
+    {
+        List<string> calls = m.received.ToList();
+        m.received.Clear();
+        return calls;
     }
 
     /// <summary>What the native iOS stand-in received since the last take, a line a call.</summary>
