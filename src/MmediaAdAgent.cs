@@ -206,9 +206,9 @@ public class MmediaAdAgent: MonoBehaviour
     /// MmediaAdIOS when it is first made, not by this class.
     /// </summary>
     public bool showDeviceIdInLog = true;
-    public readonly bool disableBannerAutoRefresh = false;
-    public readonly bool useCustomBannerRefreshInterval = false;
-    public readonly int customBannerRefreshInterval = 0;
+    public bool disableBannerAutoRefresh = false;
+    public bool useCustomBannerRefreshInterval = false;
+    public int customBannerRefreshInterval = 0;
     public string bannerApIdAndroid = string.Empty;
     public string rectangleApIdAndroid = string.Empty;
     public string interstitialApIdAndroid = string.Empty;
@@ -297,8 +297,8 @@ public class MmediaAdAgent: MonoBehaviour
         {
             // Check if the current level in the list of levels that should have a banner.
             bool matched = false;
-            // At startup the current scene is taken to be index 0. The banner auto-loads only when
-            // the list is empty or contains 0.
+            // The banner auto-loads only when the list is empty or contains the current scene's
+            // build index.
             if (autoLoadBannerAdInScenes.Length == 0)
             {
                 matched = true;
@@ -307,7 +307,7 @@ public class MmediaAdAgent: MonoBehaviour
             {
                 for (int i = 0; i < autoLoadBannerAdInScenes.Length; ++i)
                 {
-                    if (autoLoadBannerAdInScenes[i] == 0)
+                    if (autoLoadBannerAdInScenes[i] == Application.loadedLevel)
                     {
                         matched = true;
                         break;

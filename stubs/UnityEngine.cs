@@ -17,6 +17,8 @@ namespace UnityEngine
     {
         /// <summary>Stands in for the device the game runs on.</summary>
         public static RuntimePlatform platform { get; set; }
+        /// <summary>Stands in for the build index of the scene that is loaded.</summary>
+        public static int loadedLevel { get; set; }
     }
 
     public static class Debug

@@ -11,9 +11,9 @@ public class AndroidTests
     }
 
     [Fact]
-    public void StartUpPushesTheTrimmedIdsAndLogsTheDeviceId()
+    public void StartUpPushesTheTrimmedIdsAndRefreshSettingsAndLogsTheDeviceId()
     {
-        Assert.Equal(new[] { "a(banner-id)", "d(int-id)", "r()" }, Scene.StartUpCalls);
+        Assert.Equal(new[] { "a(banner-id)", "d(int-id)", "r()", "t(true)", "u(true)", "v(45)" }, Scene.StartUpCalls);
         Assert.Contains("Current Device ID: " + Environment.MachineName, Scene.StartUpLog);
     }
 

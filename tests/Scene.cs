@@ -40,6 +40,9 @@ static class Scene
         Agent.bannerApIdAndroid = " banner-id ";
         Agent.rectangleApIdAndroid = "  ";
         Agent.interstitialApIdAndroid = "int-id";
+        Agent.disableBannerAutoRefresh = true;
+        Agent.useCustomBannerRefreshInterval = true;
+        Agent.customBannerRefreshInterval = 45;
         Agent.autoLoadBannerAd = true;
         Agent.autoLoadBannerAdInScenes = new[] { 2, 0 };
         Agent.autoLoadBannerAdType = MmediaAdAgent.BannerAdType.Tablets_IAB_MRect_300x250;
