@@ -13,10 +13,10 @@ public class MmediaAdAgent: MonoBehaviour
     {
         switch (Application.platform)
         {
-            case RuntimePlatform.Android: //RuntimePlatform.Android
+            case RuntimePlatform.Android:
                 MmediaAdAndroid.Instance().onDestroy();
                 break;
-            case RuntimePlatform.IPhonePlayer: //RuntimePlatform.IPhonePlayer
+            case RuntimePlatform.IPhonePlayer:
                 MmediaAdIOS.Instance().onDestroy();
                 break;
         }
@@ -636,7 +636,7 @@ public class MmediaAdAgent: MonoBehaviour
 
             switch (Application.platform)
             {
-                case RuntimePlatform.Android: //RuntimePlatform.Android
+                case RuntimePlatform.Android:
                     // The offsets are truncated to whole numbers, so 12.9 becomes 12 and -3.7
                     // becomes -3.
                     MmediaAdAndroid.Instance().LoadBannerAd(
@@ -644,7 +644,7 @@ public class MmediaAdAgent: MonoBehaviour
                     	(int)bannerAdOffset.x, (int)bannerAdOffset.y,
                     	_hideAfterLoad);
                     break;
-                case RuntimePlatform.IPhonePlayer: //RuntimePlatform.IPhonePlayer
+                case RuntimePlatform.IPhonePlayer:
                     MmediaAdIOS.Instance().LoadBannerAd(
                     	_adType, _adLayout,
                     	(int)bannerAdOffset.x, (int)bannerAdOffset.y,
@@ -660,10 +660,10 @@ public class MmediaAdAgent: MonoBehaviour
     {
         switch (Application.platform)
         {
-            case RuntimePlatform.Android: //RuntimePlatform.Android
+            case RuntimePlatform.Android:
                 MmediaAdAndroid.Instance().HideBannerAd();
                 break;
-            case RuntimePlatform.IPhonePlayer: //RuntimePlatform.IPhonePlayer
+            case RuntimePlatform.IPhonePlayer:
                 MmediaAdIOS.Instance().HideBannerAd();
                 break;
         }
@@ -675,10 +675,10 @@ public class MmediaAdAgent: MonoBehaviour
     {
         switch (Application.platform)
         {
-            case RuntimePlatform.Android: //RuntimePlatform.Android
+            case RuntimePlatform.Android:
                 MmediaAdAndroid.Instance().ShowBannerAd();
                 break;
-            case RuntimePlatform.IPhonePlayer: //RuntimePlatform.IPhonePlayer
+            case RuntimePlatform.IPhonePlayer:
                 MmediaAdIOS.Instance().ShowBannerAd();
                 break;
         }
@@ -690,10 +690,10 @@ public class MmediaAdAgent: MonoBehaviour
     {
         switch (Application.platform)
         {
-            case RuntimePlatform.Android: //RuntimePlatform.Android
+            case RuntimePlatform.Android:
                 MmediaAdAndroid.Instance().RefreshBannerAd();
                 break;
-            case RuntimePlatform.IPhonePlayer: //RuntimePlatform.IPhonePlayer
+            case RuntimePlatform.IPhonePlayer:
                 MmediaAdIOS.Instance().RefreshBannerAd();
                 break;
         }
@@ -705,10 +705,10 @@ public class MmediaAdAgent: MonoBehaviour
 	{
         switch (Application.platform)
         {
-            case RuntimePlatform.Android: //RuntimePlatform.Android
+            case RuntimePlatform.Android:
                 MmediaAdAndroid.Instance().DestroyBannerAd();
                 break;
-            case RuntimePlatform.IPhonePlayer: //RuntimePlatform.IPhonePlayer
+            case RuntimePlatform.IPhonePlayer:
                 MmediaAdIOS.Instance().DestroyBannerAd();
                 break;
         }
@@ -728,10 +728,10 @@ public class MmediaAdAgent: MonoBehaviour
             bool _hideAfterLoad = bool.Parse(parms[0]);
             switch (Application.platform)
             {
-                case RuntimePlatform.Android: //RuntimePlatform.Android
+                case RuntimePlatform.Android:
                     MmediaAdAndroid.Instance().LoadInterstitialAd(_hideAfterLoad);
                     break;
-                case RuntimePlatform.IPhonePlayer: //RuntimePlatform.IPhonePlayer
+                case RuntimePlatform.IPhonePlayer:
                     MmediaAdIOS.Instance().LoadInterstitialAd(_hideAfterLoad);
                     break;
             }
@@ -744,10 +744,10 @@ public class MmediaAdAgent: MonoBehaviour
     {
         switch (Application.platform)
         {
-            case RuntimePlatform.Android: //RuntimePlatform.Android
+            case RuntimePlatform.Android:
                 MmediaAdAndroid.Instance().ShowInterstitialAd();
                 break;
-            case RuntimePlatform.IPhonePlayer: //RuntimePlatform.IPhonePlayer
+            case RuntimePlatform.IPhonePlayer:
                 MmediaAdIOS.Instance().ShowInterstitialAd();
                 break;
         }
