@@ -285,7 +285,7 @@ public class MmediaAdAgent: MonoBehaviour
 
 		// Looked up once. If the mediation object is absent at this point, nothing is forwarded to
 		// it later, and every forward below is skipped.
-		_smartAdAgentObj = ( GameObject )GameObject.Find("SmartAdAgent") ;
+		_smartAdAgentObj = GameObject.Find("SmartAdAgent");
     }
 
 
