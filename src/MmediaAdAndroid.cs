@@ -376,8 +376,7 @@ public class MmediaAdAndroid
     {
         if (Application.platform == RuntimePlatform.Android && _nativeHelper != null)
         {
-            int ll = logLevel;
-            _nativeHelper.Call(RM_SET_SDK_LOG_LEVEL, ll);
+            _nativeHelper.Call(RM_SET_SDK_LOG_LEVEL, logLevel);
         }
     }
 
