@@ -9,6 +9,7 @@ public class AgentTests
         Assert.Contains(Scene.AgentObject, Object.keptOnLoad);
         Assert.Contains(Scene.Root, Object.keptOnLoad);
 
+        Application.platform = RuntimePlatform.Android;
         GameObject second = new GameObject("Second");
         second.AddComponent<MmediaAdAgent>();
         second.SendMessage("Awake");
